@@ -1,0 +1,175 @@
+using DllEntityNetframework;
+using System;
+using System.Collections.Generic;
+using System.Web;
+
+namespace MELLALIN.Deal
+{
+    public class FuncionesEspeciales
+    {
+        public static IList<Telefono> ListTelefonos(string valor, char primerSerparador, char segundoSeparador)
+        {
+            Telefono telefono = null;
+            List<Telefono> listatelefonos = null;
+            try
+            {
+                listatelefonos = new List<Telefono>();
+                string[] textos = valor.Split(primerSerparador);
+                for (int i = 0; i < textos.Length; i++)
+                {
+                    string[] datos = null;
+                    try
+                    {
+                        datos = textos[i].Split(segundoSeparador);
+                        if (datos.Length > 1 && datos[0] != "undefined" && datos[1] != "undefined" && datos[0] != string.Empty && datos[1] != string.Empty)
+                        {
+                            telefono = new Telefono()
+                            {
+                                NumeroTelefono = datos[0],
+                                TipoTelefono = new TipoTelefono()
+                                {
+                                    IdTelefono = int.Parse(datos[1])
+                                }
+                            };
+                            listatelefonos.Add(telefono);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogError.CapturarException(ex, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
+                        Environment.UserName, AppDomain.CurrentDomain.FriendlyName);
+                        throw;
+                    }
+                    finally
+                    {
+                        datos = null;
+                    }
+                }
+
+                return listatelefonos;
+
+            }
+            catch (Exception ex)
+            {
+                LogError.CapturarException(ex, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
+                        Environment.UserName, AppDomain.CurrentDomain.FriendlyName);
+                throw;
+            }
+            finally
+            {
+                telefono = null;
+                listatelefonos = null;
+            }
+
+
+        }
+
+        public static List<Mail> ListMail(string valor, char Serparador)
+        {
+            List<Mail> listamails = null;
+            Mail mail = null;
+            try
+            {
+                string[] textos = valor.Split(Serparador);
+                listamails = new List<Mail>();
+                for (int i = 0; i < textos.Length; i++)
+                {
+                    try
+                    {
+                        if (textos[i] != "undefined")
+                            if (textos[i] != string.Empty)
+                            {
+                                mail = new Mail()
+                                {
+                                    CorreoElectronico = textos[i]
+                                };
+                                listamails.Add(mail);
+                            }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogError.CapturarException(ex, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
+                       Environment.UserName, AppDomain.CurrentDomain.FriendlyName);
+                        throw;
+                    }
+
+                }
+
+                return listamails;
+            }
+            catch (Exception ex)
+            {
+                LogError.CapturarException(ex, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
+                      Environment.UserName, AppDomain.CurrentDomain.FriendlyName);
+                throw;
+            }
+            finally
+            {
+                listamails = null;
+                mail = null;
+            }
+        }
+
+        public static IList<Banco> ListBanco(string valor, char primerSerparador, char segundoSeparador)
+        {
+            Banco banco = null;
+            List<Banco> bancos = null;
+            try
+            {
+                bancos = new List<Banco>();
+                string[] textos = valor.Split(primerSerparador);
+                for (int i = 0; i < textos.Length; i++)
+                {
+                    string[] datos = null;
+                    try
+                    {
+                        datos = textos[i].Split(segundoSeparador);
+                        if (datos.Length > 3 && datos[0] != "undefined" && datos[1] != "undefined" &&
+                            datos[2] != "undefined")
+                        {
+                            banco = new Banco()
+                            {
+                                RazonSocial = datos[0],
+                                Cbu = datos[1],
+                                Alias = datos[2],
+                                IdBanco = int.Parse(datos[3])
+                            };
+
+                            bancos.Add(banco);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogError.CapturarException(ex, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
+                        Environment.UserName, AppDomain.CurrentDomain.FriendlyName);
+                        throw;
+                    }
+                    finally
+                    {
+                        datos = null;
+                    }
+                }
+
+                return bancos;
+
+            }
+            catch (Exception ex)
+            {
+                LogError.CapturarException(ex, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
+                        Environment.UserName, AppDomain.CurrentDomain.FriendlyName);
+                throw;
+            }
+            finally
+            {
+                banco = null;
+                bancos = null;
+            }
+
+
+        }
+
+
+
+
+    }
+}

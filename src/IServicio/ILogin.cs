@@ -1,0 +1,10 @@
+using DllEntityNetframework;
+
+namespace MELLALIN.IServicio
+{
+    interface ILogin
+    {
+        /*obtener datos del login*/
+        Empleado ObtenerLogin(string user, string password);
+    }
+}
