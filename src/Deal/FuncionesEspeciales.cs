@@ -7,13 +7,13 @@ namespace MELLALIN.Deal
 {
     public class FuncionesEspeciales
     {
-        public static IList<Telefono> ListTelefonos(string valor, char primerSerparador, char segundoSeparador)
+        public static IList<DllEntityNetframework.Telefono> ListTelefonos(string valor, char primerSerparador, char segundoSeparador)
         {
-            Telefono telefono = null;
-            List<Telefono> listatelefonos = null;
+            DllEntityNetframework.Telefono telefono = null;
+            List<DllEntityNetframework.Telefono> listatelefonos = null;
             try
             {
-                listatelefonos = new List<Telefono>();
+                listatelefonos = new List<DllEntityNetframework.Telefono>();
                 string[] textos = valor.Split(primerSerparador);
                 for (int i = 0; i < textos.Length; i++)
                 {
@@ -23,7 +23,7 @@ namespace MELLALIN.Deal
                         datos = textos[i].Split(segundoSeparador);
                         if (datos.Length > 1 && datos[0] != "undefined" && datos[1] != "undefined" && datos[0] != string.Empty && datos[1] != string.Empty)
                         {
-                            telefono = new Telefono()
+                            telefono = new DllEntityNetframework.Telefono()
                             {
                                 NumeroTelefono = datos[0],
                                 TipoTelefono = new TipoTelefono()
@@ -64,14 +64,14 @@ namespace MELLALIN.Deal
 
         }
 
-        public static List<Mail> ListMail(string valor, char Serparador)
+        public static List<DllEntityNetframework.Mail> ListMail(string valor, char Serparador)
         {
-            List<Mail> listamails = null;
-            Mail mail = null;
+            List<DllEntityNetframework.Mail> listamails = null;
+            DllEntityNetframework.Mail mail = null;
             try
             {
                 string[] textos = valor.Split(Serparador);
-                listamails = new List<Mail>();
+                listamails = new List<DllEntityNetframework.Mail>();
                 for (int i = 0; i < textos.Length; i++)
                 {
                     try
@@ -79,7 +79,7 @@ namespace MELLALIN.Deal
                         if (textos[i] != "undefined")
                             if (textos[i] != string.Empty)
                             {
-                                mail = new Mail()
+                                mail = new DllEntityNetframework.Mail()
                                 {
                                     CorreoElectronico = textos[i]
                                 };

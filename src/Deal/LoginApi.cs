@@ -55,7 +55,7 @@ namespace MELLALIN.Deal
             }
         }
 
-        public EstadoProceso UpdateLogin(int idEmpleado, string passwordVieja, Login login)
+        public EstadoProceso UpdateLogin(int idEmpleado, string passwordVieja, DllEntityNetframework.Login login)
         {
             RestClient client = null;
             RestRequest request = null;

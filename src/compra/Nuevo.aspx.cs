@@ -46,7 +46,7 @@ namespace MELLALIN.compra
                 drpUnidadMedida.DataValueField = "IdUnidadMedida";
                 drpUnidadMedida.DataBind();
 
-                IList<Producto> productos = new List<Producto>();
+                IList<DllEntityNetframework.Producto> productos = new List<DllEntityNetframework.Producto>();
             }
             catch (Exception ex)
             {
@@ -62,14 +62,14 @@ namespace MELLALIN.compra
         }
 
         [System.Web.Services.WebMethod]
-        public static IList<Producto> ListProveedorProducto(string idProveedor)
+        public static IList<DllEntityNetframework.Producto> ListProveedorProducto(string idProveedor)
         {
-            IList<Producto> productos;
+            IList<DllEntityNetframework.Producto> productos;
             DatosCombo datosCombo;
             try
             {
                 datosCombo = new DatosCombo();
-                productos = new List<Producto>();
+                productos = new List<DllEntityNetframework.Producto>();
                 productos = datosCombo.GetProveedorProducto(int.Parse(idProveedor));
 
                 return productos;
