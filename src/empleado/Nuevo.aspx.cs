@@ -16,14 +16,14 @@ namespace MELLALIN.empleado
         protected HtmlInputHidden hdTelefono;
         protected HtmlInputText txtNombre;
         protected HtmlInputText txtApellido;
-        protected HtmlInputGenericControl txtFechaNacimiento;
+        protected HtmlInputText txtFechaNacimiento;
         protected DropDownList drpdSexo;
         protected DropDownList drpdTipoDocumento;
         protected HtmlInputText txtNroDocumento;
         protected HtmlInputText txtDomicilio;
         protected HtmlInputText txtNroDomicilio;
         protected HtmlInputText txtCodigoPostal;
-        protected HtmlInputGenericControl txtCorreoELectronico;
+        protected HtmlInputText txtCorreoELectronico;
         protected DropDownList drpdTipoTelefono;
         protected HtmlInputText txtNroTelefono;
         protected HtmlInputText txtLogin;

@@ -11,7 +11,7 @@ namespace MELLALIN.proveedor
         protected global::System.Web.UI.HtmlControls.HtmlInputText txtDomicilio;
         protected global::System.Web.UI.HtmlControls.HtmlInputText txtNroDomicilio;
         protected global::System.Web.UI.HtmlControls.HtmlInputText txtCodigoPostal;
-        protected global::System.Web.UI.HtmlControls.HtmlInputGenericControl txtCorreoELectronico;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtCorreoELectronico;
         protected global::System.Web.UI.WebControls.DropDownList drpdTipoTelefono;
         protected global::System.Web.UI.HtmlControls.HtmlInputText txtNroTelefono;
         protected global::System.Web.UI.WebControls.DropDownList drpBancos;
