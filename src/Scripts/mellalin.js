@@ -86,3 +86,15 @@ function agregarCorreo() {
     agregarDato('hdCorreo', correo.value.trim(), 'listaCorreo', correo.value.trim());
     correo.value = '';
 }
+
+/* hdBanco: "razonSocial|cbu|alias|idBanco;..." */
+function agregarBanco() {
+    var banco = document.getElementById('drpBancos');
+    var cbu = document.getElementById('txtCbu');
+    var alias = document.getElementById('txtAlias');
+    if (banco.selectedIndex < 1 || cbu.value.trim() === '' || alias.value.trim() === '') { return; }
+    var nombre = banco.options[banco.selectedIndex].text;
+    agregarDato('hdBanco', [nombre, cbu.value.trim(), alias.value.trim(), banco.value].join('|'), 'listaBanco', nombre + ' CBU ' + cbu.value.trim() + ' alias ' + alias.value.trim());
+    cbu.value = '';
+    alias.value = '';
+}

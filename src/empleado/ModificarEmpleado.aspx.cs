@@ -314,7 +314,7 @@ namespace MELLALIN.empleado
             try
             {
                 oDatosCombo = new DatosCombo();
-                sexo = new List<Estado>();
+                sexo = new Estados().ListadoEmpleadosActivos(1);
                 return sexo;
             }
             catch (Exception ex)

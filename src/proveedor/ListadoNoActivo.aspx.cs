@@ -11,7 +11,11 @@ namespace MELLALIN.proveedor
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (!IsPostBack)
+            {
+                grvListadoGeneral.DataSource = GenerarDataTable.Proveedor(new Proveedores().ListadoProveedor(2));
+                grvListadoGeneral.DataBind();
+            }
         }
     }
 }
