@@ -57,6 +57,16 @@ function mostrarLista(idLista, items, texto) {
     });
 }
 
+/* correos y telefonos del empleado o proveedor elegido, con los metodos de pagina ListadoMail y ListadoTelefono */
+function mostrarCorreosYTelefonos(id) {
+    PageMethods.ListadoMail(id, function (mails) {
+        mostrarLista('listaCorreo', mails, function (m) { return m.CorreoElectronico; });
+    }, mostrarError);
+    PageMethods.ListadoTelefono(id, function (telefonos) {
+        mostrarLista('listaTelefono', telefonos, function (t) { return t.NumeroTelefono + ' (' + t.TipoTelefono.Descripcion + ')'; });
+    }, mostrarError);
+}
+
 function mostrarError(error) {
     alert(error.get_message ? error.get_message() : error);
 }

@@ -10,7 +10,7 @@
         Nro. <input type="text" id="txtNroDoc" runat="server" readonly="readonly" />
         Perfil <input type="text" id="txtPerfil" runat="server" readonly="readonly" /></p>
     <h4>Correos electronicos</h4>
-    <ul id="listaMail" class="lista"></ul>
+    <ul id="listaCorreo" class="lista"></ul>
     <h4>Telefonos</h4>
     <ul id="listaTelefono" class="lista"></ul>
     <script type="text/javascript">
@@ -18,12 +18,7 @@
             document.getElementById('txtTipoDocumento').value = fila.tipDocDescrip;
             document.getElementById('txtNroDoc').value = fila.nroDocumento;
             document.getElementById('txtPerfil').value = fila.rolDescrip;
-            PageMethods.ListadoMail(fila.IdEmpleado, function (mails) {
-                mostrarLista('listaMail', mails, function (m) { return m.CorreoElectronico; });
-            }, mostrarError);
-            PageMethods.ListadoTelefono(fila.IdEmpleado, function (telefonos) {
-                mostrarLista('listaTelefono', telefonos, function (t) { return t.NumeroTelefono + ' (' + t.TipoTelefono.Descripcion + ')'; });
-            }, mostrarError);
+            mostrarCorreosYTelefonos(fila.IdEmpleado);
         });
     </script>
 </asp:Content>

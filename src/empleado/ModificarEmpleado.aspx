@@ -64,12 +64,7 @@
             poner('txtNroDocEdit', fila.nroDocumento); poner('txtDireccionEdit', fila.direccion);
             poner('txtDireccionNroEdit', fila.direccionNro); poner('txtCodPostalEdit', fila.codigoPostal);
             poner('drpdNacionalidadEdit', fila.idPais); poner('drpdPerfilEdit', fila.idTipoRol); poner('drpdEstadoEdit', fila.idEstado);
-            PageMethods.ListadoMail(idEmpleado, function (mails) {
-                mostrarLista('listaCorreo', mails, function (m) { return m.CorreoElectronico; });
-            }, mostrarError);
-            PageMethods.ListadoTelefono(idEmpleado, function (telefonos) {
-                mostrarLista('listaTelefono', telefonos, function (t) { return t.NumeroTelefono + ' (' + t.TipoTelefono.Descripcion + ')'; });
-            }, mostrarError);
+            mostrarCorreosYTelefonos(idEmpleado);
         }
         seleccionarFila('grvListadoGeneral', elegirEmpleado);
 

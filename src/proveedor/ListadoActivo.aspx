@@ -20,12 +20,7 @@
             document.getElementById('txtDireccion').value = fila.direccion;
             document.getElementById('txtDireccionNro').value = fila.direccionNro;
             document.getElementById('txtFechaAlta').value = fila.fechaAlta;
-            PageMethods.ListadoMail(fila.idProveedor, function (mails) {
-                mostrarLista('listaCorreo', mails, function (m) { return m.CorreoElectronico; });
-            }, mostrarError);
-            PageMethods.ListadoTelefono(fila.idProveedor, function (telefonos) {
-                mostrarLista('listaTelefono', telefonos, function (t) { return t.NumeroTelefono + ' (' + t.TipoTelefono.Descripcion + ')'; });
-            }, mostrarError);
+            mostrarCorreosYTelefonos(fila.idProveedor);
             PageMethods.ListadoBanco(fila.idProveedor, function (bancos) {
                 mostrarLista('listaBanco', bancos, function (b) { return b.RazonSocial + ' CBU ' + b.Cbu + ' alias ' + b.Alias; });
             }, mostrarError);
