@@ -74,7 +74,7 @@ namespace MELLALIN
             try
             {
                 if (txtUsuario.Value != String.Empty && txtNuevaClave.Value == txtConfirmarClave.Value
-                    )
+                    && dropPreguntaSecreta.SelectedIndex > 0)
                 {
                     emp = SessionManager.Get<Empleado>("emleadoLogin");
                     logApi = new LoginApi();

@@ -43,17 +43,18 @@ foreach (var e in datos.Empleados) CompletarEmpleado(e);
 foreach (var p in datos.Proveedores) CompletarProveedor(p);
 
 // Login
-app.MapGet("/api/login/{usuario}/{clave}", (string usuario, string clave) =>
+app.MapPost("/api/login/{usuario}", (string usuario, Login login) =>
 {
-    var emp = Filtrar(datos.Empleados, e => e.Login?.Userlogin == usuario && e.Login.Password == clave).FirstOrDefault();
+    var emp = Filtrar(datos.Empleados, e => e.Login?.Userlogin == usuario && e.Login.Password == login?.Password).FirstOrDefault();
     return emp == null ? Results.NotFound() : Results.Ok(emp);
 });
-app.MapPut("/api/login/{idEmpleado:int}/{passwordVieja}", (int idEmpleado, string passwordVieja, Login login) =>
+app.MapPut("/api/login/{idEmpleado:int}", (int idEmpleado, CambioClave cambio) =>
 {
     lock (datos)
     {
         var emp = datos.Empleados.FirstOrDefault(e => e.IdEmpleado == idEmpleado);
-        if (emp?.Login == null || emp.Login.Password != passwordVieja) return Results.BadRequest("La clave anterior no es correcta");
+        var login = cambio.Login;
+        if (emp?.Login == null || emp.Login.Password != cambio.PasswordVieja) return Results.BadRequest("La clave anterior no es correcta");
         if (string.IsNullOrEmpty(login?.Password)) return Results.BadRequest("La clave nueva no puede ser vacia");
         emp.Login.Password = login.Password;
         emp.Login.IdPregunta = login.IdPregunta;
@@ -218,6 +219,9 @@ app.MapPut("/api/ordencompra/{nro:int}/autorizar/{idEmpleado:int}", (int nro, in
 app.MapPut("/api/ordencompra/{nro:int}/rechazar/{idEmpleado:int}", (int nro, int idEmpleado) => CambiarEstadoOrden(nro, Rechazado));
 
 app.Run();
+
+// cuerpo del cambio de clave: la clave anterior y los datos nuevos del login
+record CambioClave(string PasswordVieja, Login Login);
 
 class Datos
 {

@@ -7,12 +7,12 @@ namespace MELLALIN.Tests
 {
     public class CompraTests
     {
-        /* una orden del proveedor 1 con una linea del producto 1, como la guarda compra/Nuevo.aspx */
+        /* una orden del proveedor 1 con una linea del producto 1, como la guarda compra/Nuevo.aspx con la sesion del empleado */
         private static int GuardarOrden(Sitio sitio, int cantidad)
         {
             return (int)sitio.Metodo("compra/Nuevo.aspx", "GuardarProveedorOrdenCompra", new
             {
-                ordenCompraMin = new { IdProveedor = 1, IdEmpleado = 1 },
+                ordenCompraMin = new { IdProveedor = 1 },
                 ordenCompraDetalleMin = "[{\"IdProducto\":1,\"IdUnidadMedida\":2,\"Cantidad\":" + cantidad + "}]"
             });
         }
@@ -23,12 +23,13 @@ namespace MELLALIN.Tests
         }
 
         [Fact]
-        public void Orden_nueva_queda_pendiente_y_al_autorizarla_pasa_a_autorizadas()
+        public void Orden_nueva_queda_pendiente_a_nombre_del_empleado_y_al_autorizarla_pasa_a_autorizadas()
         {
-            var sitio = new Sitio();
+            var sitio = Sitio.ConEmpleadaNueva();
             int nro = GuardarOrden(sitio, 12);
             Assert.True(nro > 0);
             Assert.True(Lista(sitio, "ListadoGeneral", nro));
+            Assert.Matches("<td>" + nro + "</td><td>1</td><td>Insumos del Sur SA</td>(<td>[^<]*</td>){7}<td>Ana</td>", sitio.Get("compra/ListadoGeneral.aspx"));
             Assert.True(Lista(sitio, "ListadoPendiente", nro));
 
             var lineas = sitio.Metodo("compra/Autorizacion.aspx", "ListDetalleCompraXNroOrdenCompra", new { idNroOrdenCompra = nro.ToString() });
@@ -45,7 +46,7 @@ namespace MELLALIN.Tests
         [Fact]
         public void Orden_rechazada_no_queda_pendiente_ni_autorizada()
         {
-            var sitio = new Sitio();
+            var sitio = Sitio.ConEmpleadaNueva();
             int nro = GuardarOrden(sitio, 4);
             var autorizacion = sitio.Get("compra/Autorizacion.aspx");
 

@@ -22,14 +22,15 @@ namespace MELLALIN.Tests
             var sitio = new Sitio();
             var documento = Sitio.Unico();
             var apellido = "Apellido" + documento;
-            var campos = Sitio.Campos("txtNombre", "Ana", "txtApellido", apellido, "txtFechaNacimiento", "1990-05-01", "drpdSexo", "2",
-                "drpdTipoDocumento", "1", "txtNroDocumento", documento, "txtDomicilio", "Mitre", "txtNroDomicilio", "12",
-                "txtCodigoPostal", "2000", "drpdPais", "1", "hdTelefono", "341555|1;undefined|2;341666|2", "hdCorreo", "ana@x.com;ana2@x.com",
-                "txtLogin", "u" + documento, "txtClave", "x", "drpdPerfil", "2", "drpdTipoTelefono", "Seleccione...", "BtnAceptar", "Aceptar");
+            var campos = Sitio.NuevoEmpleado(documento);
 
             Assert.Contains("ejecutarmensaje();", sitio.PostHtml("empleado/Nuevo.aspx", campos));
             Assert.Contains("<td>" + documento + "</td>", sitio.Get("empleado/ListadoActivos.aspx"));
             Assert.Contains("ErrorMensajeInsert('Datos duplicados, se cancela la operacion');", sitio.PostHtml("empleado/Nuevo.aspx", campos));
+            var incompleto = Sitio.NuevoEmpleado(Sitio.Unico());
+            incompleto[Sitio.Contenido + "txtNombre"] = "";
+            incompleto[Sitio.Contenido + "drpdPerfil"] = "Seleccione...";
+            Assert.Contains("bootboxMostrarMensajePersonalizado('Complete los datos del empleado');", sitio.PostHtml("empleado/Nuevo.aspx", incompleto));
 
             int id = (int)Filtro(sitio, nroDocumento: documento).Single()["IdEmpleado"];
             var telefonos = sitio.Metodo("empleado/ListadoActivos.aspx", "ListadoTelefono", new { idEmpleado = id });

@@ -7,18 +7,13 @@ namespace MELLALIN.Tests
 {
     public class LoginTests
     {
-        private static System.Collections.Generic.Dictionary<string, string> Ingreso(string usuario, string clave)
-        {
-            return new System.Collections.Generic.Dictionary<string, string> { { "txtUser", usuario }, { "txtPassword", clave }, { "btnIniciar", "Iniciar" } };
-        }
-
         [Fact]
         public void Clave_incorrecta_muestra_MensajeErrorLogin_y_campo_vacio_no_hace_nada()
         {
             var sitio = new Sitio();
 
-            Assert.Contains("MensajeErrorLogin();", sitio.PostHtml("Login.aspx", Ingreso("admin", "otra")));
-            Assert.DoesNotContain("MensajeErrorLogin();", sitio.PostHtml("Login.aspx", Ingreso("admin", "")));
+            Assert.Contains("MensajeErrorLogin();", sitio.Ingresar("admin", "otra").Content.ReadAsStringAsync().Result);
+            Assert.DoesNotContain("MensajeErrorLogin();", sitio.Ingresar("admin", "").Content.ReadAsStringAsync().Result);
         }
 
         /* el usuario de los datos iniciales (Login.IdEstado 5) cambia la clave y vuelve a ingresar */
@@ -26,7 +21,7 @@ namespace MELLALIN.Tests
         public void Primer_ingreso_pide_cambio_de_clave_y_la_clave_nueva_entra_a_inicio()
         {
             var sitio = new Sitio();
-            var ingreso = sitio.Post("Login.aspx", Ingreso("admin", "admin"));
+            var ingreso = sitio.Ingresar("admin", "admin");
             Assert.Equal(HttpStatusCode.Found, ingreso.StatusCode);
             Assert.Equal("/CambioPass.aspx", ingreso.Headers.Location.OriginalString);
 
@@ -39,11 +34,14 @@ namespace MELLALIN.Tests
             };
             Assert.Equal(HttpStatusCode.OK, sitio.Post("CambioPass.aspx", campos, cambio).StatusCode);
             campos["txtClaveAnterior"] = "admin";
+            campos["dropPreguntaSecreta"] = "Seleccione...";
+            Assert.Equal(HttpStatusCode.OK, sitio.Post("CambioPass.aspx", campos, cambio).StatusCode);
+            campos["dropPreguntaSecreta"] = "1";
             var aceptado = sitio.Post("CambioPass.aspx", campos, cambio);
             Assert.Equal("/inicio.aspx", aceptado.Headers.Location.OriginalString);
             Assert.Contains("/empleado/ListadoActivos.aspx", sitio.Get("inicio.aspx"));
 
-            var nuevoIngreso = new Sitio().Post("Login.aspx", Ingreso("admin", "clave2"));
+            var nuevoIngreso = new Sitio().Ingresar("admin", "clave2");
             Assert.Equal("/inicio.aspx", nuevoIngreso.Headers.Location.OriginalString);
         }
 

@@ -45,7 +45,10 @@ namespace MELLALIN.Tests
             var sitio = new Sitio();
             var producto = "Martillo " + Sitio.Unico();
 
-            sitio.PostHtml("proveedor/producto/Nuevo.aspx", Sitio.Campos("drpdProveedor", "1", "drpTipoProducto", "2", "txtProducto", producto, "BtnAceptar", "Aceptar"));
+            var campos = Sitio.Campos("drpdProveedor", "1", "drpTipoProducto", "2", "txtProducto", producto, "BtnAceptar", "Aceptar");
+            Assert.Contains("ejecutarmensaje();", sitio.PostHtml("proveedor/producto/Nuevo.aspx", campos));
+            campos[Sitio.Contenido + "drpTipoProducto"] = "Seleccione...";
+            Assert.Contains("bootboxMostrarMensajePersonalizado(", sitio.PostHtml("proveedor/producto/Nuevo.aspx", campos));
 
             var productos = sitio.Metodo("compra/Nuevo.aspx", "ListProveedorProducto", new { idProveedor = "1" });
             Assert.Equal(2, (int)productos.Single(p => (string)p["Descripcion"] == producto)["IdTipoProducto"]);

@@ -52,6 +52,31 @@ namespace MELLALIN.Tests
             return JObject.Parse(respuesta.Content.ReadAsStringAsync().Result)["d"];
         }
 
+        /* entra con usuario y clave desde Login.aspx */
+        public HttpResponseMessage Ingresar(string usuario, string clave)
+        {
+            return Post("Login.aspx", new Dictionary<string, string> { { "txtUser", usuario }, { "txtPassword", clave }, { "btnIniciar", "Iniciar" } });
+        }
+
+        /* el formulario de empleado/Nuevo.aspx de la empleada Ana, con login "u" + documento y clave "x" */
+        public static Dictionary<string, string> NuevoEmpleado(string documento)
+        {
+            return Campos("txtNombre", "Ana", "txtApellido", "Apellido" + documento, "txtFechaNacimiento", "1990-05-01", "drpdSexo", "2",
+                "drpdTipoDocumento", "1", "txtNroDocumento", documento, "txtDomicilio", "Mitre", "txtNroDomicilio", "12",
+                "txtCodigoPostal", "2000", "drpdPais", "1", "hdTelefono", "341555|1;undefined|2;341666|2", "hdCorreo", "ana@x.com;ana2@x.com",
+                "txtLogin", "u" + documento, "txtClave", "x", "drpdPerfil", "2", "drpdTipoTelefono", "Seleccione...", "BtnAceptar", "Aceptar");
+        }
+
+        /* un sitio con la sesion de una empleada nueva */
+        public static Sitio ConEmpleadaNueva()
+        {
+            var sitio = new Sitio();
+            var documento = Unico();
+            sitio.PostHtml("empleado/Nuevo.aspx", NuevoEmpleado(documento));
+            sitio.Ingresar("u" + documento, "x");
+            return sitio;
+        }
+
         public static Dictionary<string, string> Campos(params string[] nombresYValores)
         {
             var campos = new Dictionary<string, string>();

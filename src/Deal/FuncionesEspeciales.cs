@@ -125,7 +125,7 @@ namespace MELLALIN.Deal
                     {
                         datos = textos[i].Split(segundoSeparador);
                         if (datos.Length > 3 && datos[0] != "undefined" && datos[1] != "undefined" &&
-                            datos[2] != "undefined")
+                            datos[2] != "undefined" && datos[3] != "undefined" && datos[3] != string.Empty)
                         {
                             banco = new Banco()
                             {

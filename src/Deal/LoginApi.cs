@@ -23,12 +23,12 @@ namespace MELLALIN.Deal
                 empleado = new Empleado();
                 client = new RestClient();
                 client.AddDefaultHeader("Content-Type", "application/json");
-                request = new RestRequest(Method.GET);
+                request = new RestRequest(Method.POST);
                 request.AddHeader("content-type", "application/json");
                 request.AddHeader("Accept", "application/json");
                 request.Resource = ConfigurationManager.AppSettings["URILOGIN"];
                 request.AddParameter("Userlogin", user, ParameterType.UrlSegment);
-                request.AddParameter("Password", password, ParameterType.UrlSegment);
+                request.AddParameter("application/json; charset=utf-8", JsonConvert.SerializeObject(new DllEntityNetframework.Login { Userlogin = user, Password = password }), ParameterType.RequestBody);
                 request.RequestFormat = DataFormat.Json;
 
                 response = client.Execute(request);
@@ -74,9 +74,8 @@ namespace MELLALIN.Deal
                 request.AddHeader("Accept", "application/json");
                 request.Resource = ConfigurationManager.AppSettings["URI_Login_Update"];
                 request.AddParameter("idEmpleado", idEmpleado, ParameterType.UrlSegment);
-                request.AddParameter("passwordVieja", passwordVieja, ParameterType.UrlSegment);
                 request.RequestFormat = DataFormat.Json;
-                request.AddParameter("application/json; charset=utf-8", JsonConvert.SerializeObject(login), ParameterType.RequestBody);
+                request.AddParameter("application/json; charset=utf-8", JsonConvert.SerializeObject(new { passwordVieja, login }), ParameterType.RequestBody);
                 response = client.Execute(request);
                 estadoProceso = new EstadoProceso();
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -86,7 +85,7 @@ namespace MELLALIN.Deal
                 }
                 else
                 {
-                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(response.Content);
+                    estadoProceso.Descripcion = response.Content;
                     estadoProceso.Estado = false;
                 }
 

@@ -175,11 +175,11 @@ namespace MELLALIN.compra
 
                     if (op == 1)
                     {
-                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), 2, op);
+                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), Support.SessionManager.Get<Empleado>("emleadoLogin").IdEmpleado, op);
                     }
                     else if (op == 2)
                     {
-                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), 2, op);
+                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), Support.SessionManager.Get<Empleado>("emleadoLogin").IdEmpleado, op);
                     }
 
                     if (estado)

@@ -13,7 +13,6 @@
     <input type="button" value="Guardar orden de compra" onclick="guardarOrden();" />
     <asp:Button ID="BtnCancelar" runat="server" Text="Cancelar" OnClientClick="cancelarOrden(); return false;" />
     <script type="text/javascript">
-        var idEmpleadoLogin = <%= Session["emleadoLogin"] == null ? 0 : ((DllEntityNetframework.Empleado)Session["emleadoLogin"]).IdEmpleado %>;
         var productos = [];
         var lineas = [];
 
@@ -63,7 +62,7 @@
         function guardarOrden() {
             var proveedor = document.getElementById('drpdProveedor');
             if (proveedor.selectedIndex < 1 || lineas.length === 0) { return; }
-            PageMethods.GuardarProveedorOrdenCompra({ IdProveedor: parseInt(proveedor.value, 10), IdEmpleado: idEmpleadoLogin },
+            PageMethods.GuardarProveedorOrdenCompra({ IdProveedor: parseInt(proveedor.value, 10) },
                 JSON.stringify(lineas), function (nro) {
                     if (nro > 0) {
                         alert('Se genero la orden de compra Nro. ' + nro);

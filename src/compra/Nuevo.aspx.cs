@@ -111,7 +111,7 @@ namespace MELLALIN.compra
             }
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static int GuardarProveedorOrdenCompra(OrdenCompraMin ordenCompraMin, string ordenCompraDetalleMin)
         {
             try
@@ -121,7 +121,7 @@ namespace MELLALIN.compra
                 EstadoOperacion estadoOperacion = new EstadoOperacion();
 
                 ordenCompra.Proveedor = new Proveedor { IdProveedor = ordenCompraMin.IdProveedor};
-                ordenCompra.Empleado = new Empleado { IdEmpleado = ordenCompraMin.IdEmpleado};
+                ordenCompra.Empleado = new Empleado { IdEmpleado = Support.SessionManager.Get<Empleado>("emleadoLogin").IdEmpleado};
 
                 IList<OrdenCompraDetalleMin> ordenCompraDetalles = new List<OrdenCompraDetalleMin>();
                 OrdenCompraDetalle ordenCompraDetalle;

@@ -214,6 +214,11 @@ namespace MELLALIN.empleado
                     empleado.Sexo = new Sexo();
                     empleado.Sexo.IdSexo = Int32.Parse(drpdSexo.SelectedValue);
                 }
+                else
+                {
+                    EjecutarScriptMensajePersonalizado("Complete los datos del empleado");
+                    return;
+                }
 
                 if (hdTelefono.Value != string.Empty)
                 {

@@ -133,7 +133,7 @@ namespace MELLALIN.proveedor
                     int.TryParse(drpdTipoDocumento.SelectedValue, out idTipoDocumento) && idTipoDocumento > 0 &&
                     txtNroDocumento.Value.Trim() != string.Empty &&
                     txtDomicilio.Value.Trim() != string.Empty &&
-                    txtNroDocumento.Value.Trim() != string.Empty)
+                    txtNroDomicilio.Value.Trim() != string.Empty)
                 {
                     p.RazonSocial = txtRazonSocial.Value.Trim();
                     p.TipoDocumento = new TipoDocumento { IdTipoDocumento = int.Parse(drpdTipoDocumento.SelectedValue) };

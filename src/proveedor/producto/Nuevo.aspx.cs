@@ -68,10 +68,17 @@ namespace MELLALIN.proveedor.producto
                 producto = new DllEntityNetframework.Producto();
 
                 producto.Descripcion = txtProducto.Value.Trim();
-                producto.IdProveedor = int.Parse(drpdProveedor.SelectedValue);
-                producto.IdTipoProducto = int.Parse(drpTipoProducto.SelectedValue);
-                estado = new EstadoOperacion();
-                estado = productoApi.Agregar(producto);
+                if (drpdProveedor.SelectedIndex > 0 && drpTipoProducto.SelectedIndex > 0)
+                {
+                    producto.IdProveedor = int.Parse(drpdProveedor.SelectedValue);
+                    producto.IdTipoProducto = int.Parse(drpTipoProducto.SelectedValue);
+                    estado = new EstadoOperacion();
+                    estado = productoApi.Agregar(producto);
+                    ScriptManager.RegisterStartupScript(Page, Page.GetType(), "Mensaje_Producto",
+                        estado.Estado ? "limpiarControles(); ejecutarmensaje();" : "ErrorMensajeInsert('" + HttpUtility.JavaScriptStringEncode(estado.Descripcion) + "');", true);
+                }
+                else
+                    ScriptManager.RegisterStartupScript(Page, Page.GetType(), "Mensaje_Producto", "bootboxMostrarMensajePersonalizado('Seleccione el proveedor y el tipo de producto');", true);
             }
             catch (Exception ex) { LogError.CapturarException(ex, MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + MethodBase.GetCurrentMethod().Name, Environment.UserName, AppDomain.CurrentDomain.FriendlyName); throw; }
             finally
