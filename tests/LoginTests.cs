@@ -12,8 +12,8 @@ namespace MELLALIN.Tests
         {
             var sitio = new Sitio();
 
-            Assert.Contains("MensajeErrorLogin();", sitio.Ingresar("admin", "otra").Content.ReadAsStringAsync().Result);
-            Assert.DoesNotContain("MensajeErrorLogin();", sitio.Ingresar("admin", "").Content.ReadAsStringAsync().Result);
+            Assert.Contains("MensajeErrorLogin();", sitio.PostHtml("Login.aspx", Sitio.Ingreso("admin", "otra")));
+            Assert.DoesNotContain("MensajeErrorLogin();", sitio.PostHtml("Login.aspx", Sitio.Ingreso("admin", "")));
         }
 
         /* el usuario de los datos iniciales (Login.IdEstado 5) cambia la clave y vuelve a ingresar */
@@ -21,7 +21,7 @@ namespace MELLALIN.Tests
         public void Primer_ingreso_pide_cambio_de_clave_y_la_clave_nueva_entra_a_inicio()
         {
             var sitio = new Sitio();
-            var ingreso = sitio.Ingresar("admin", "admin");
+            var ingreso = sitio.Post("Login.aspx", Sitio.Ingreso("admin", "admin"));
             Assert.Equal(HttpStatusCode.Found, ingreso.StatusCode);
             Assert.Equal("/CambioPass.aspx", ingreso.Headers.Location.OriginalString);
 
@@ -41,7 +41,7 @@ namespace MELLALIN.Tests
             Assert.Equal("/inicio.aspx", aceptado.Headers.Location.OriginalString);
             Assert.Contains("/empleado/ListadoActivos.aspx", sitio.Get("inicio.aspx"));
 
-            var nuevoIngreso = new Sitio().Ingresar("admin", "clave2");
+            var nuevoIngreso = new Sitio().Post("Login.aspx", Sitio.Ingreso("admin", "clave2"));
             Assert.Equal("/inicio.aspx", nuevoIngreso.Headers.Location.OriginalString);
         }
 

@@ -52,10 +52,10 @@ namespace MELLALIN.Tests
             return JObject.Parse(respuesta.Content.ReadAsStringAsync().Result)["d"];
         }
 
-        /* entra con usuario y clave desde Login.aspx */
-        public HttpResponseMessage Ingresar(string usuario, string clave)
+        /* el formulario de Login.aspx con usuario y clave */
+        public static Dictionary<string, string> Ingreso(string usuario, string clave)
         {
-            return Post("Login.aspx", new Dictionary<string, string> { { "txtUser", usuario }, { "txtPassword", clave }, { "btnIniciar", "Iniciar" } });
+            return new Dictionary<string, string> { { "txtUser", usuario }, { "txtPassword", clave }, { "btnIniciar", "Iniciar" } };
         }
 
         /* el formulario de empleado/Nuevo.aspx de la empleada Ana, con login "u" + documento y clave "x" */
@@ -73,7 +73,7 @@ namespace MELLALIN.Tests
             var sitio = new Sitio();
             var documento = Unico();
             sitio.PostHtml("empleado/Nuevo.aspx", NuevoEmpleado(documento));
-            sitio.Ingresar("u" + documento, "x");
+            sitio.Post("Login.aspx", Ingreso("u" + documento, "x"));
             return sitio;
         }
 
