@@ -15,12 +15,12 @@ namespace MELLALIN.Deal
     {
         #region Metodos
         /* OBTENER BANCOS PROVEEDOR  */
-        public IList<Banco> GetProveedorBanco(int IdEmpleado)
+        public IList<Banco> GetProveedorBanco(int idProveedor)
         {
             string cadena = string.Empty;
             try
             {
-                cadena = GetBanco(IdEmpleado, 1);
+                cadena = GetBanco(idProveedor, 1);
                 if (cadena != null && cadena != string.Empty)
                 {
                     return JsonConvert.DeserializeObject<IList<Banco>>(cadena);

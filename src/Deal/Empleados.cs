@@ -15,16 +15,16 @@ namespace MELLALIN.Deal
         /* op 1 = empleados activos, op 2 = empleados no activos */
         public IList<Empleado> ListadoEmpleadosActivos(int op)
         {
-            string URI = string.Empty;
+            string claveURI = string.Empty;
             if (op == 1)
             {
-                URI = "URI_LISTA_EMPLEADOS_ACTIVOS";
+                claveURI = "URI_LISTA_EMPLEADOS_ACTIVOS";
             }
             else if (op == 2)
             {
-                URI = "URI_LISTA_EMPLEADOS_NOACTIVOS";
+                claveURI = "URI_LISTA_EMPLEADOS_NOACTIVOS";
             }
-            return GetEmpleados(URI, new RestRequest(Method.GET));
+            return GetEmpleados(claveURI, new RestRequest(Method.GET));
         }
 
         /* cada filtro se aplica cuando viene informado (texto no vacio, id mayor a 0) */

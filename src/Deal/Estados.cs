@@ -11,7 +11,7 @@ namespace MELLALIN.Deal
 {
     public class Estados
     {
-        public IList<Estado> ListadoEmpleadosActivos(int op)
+        public IList<Estado> ListadoEstados(int op)
         {
             string data = string.Empty;
             try

@@ -32,26 +32,26 @@ namespace MELLALIN.Deal
                     tbl.Columns.Add("fechaAlta", typeof(string));
                     tbl.Columns.Add("fechaRecepcion", typeof(string));
 
-                    foreach (OrdenCompra_Detalle ordenCompra_ in listOrdenCompra_Detalles)
+                    foreach (OrdenCompra_Detalle ordenCompra_Detalle in listOrdenCompra_Detalles)
                     {
                         DataRow row = tbl.NewRow();
-                        row["idOrdenCompra"] = ordenCompra_.IdOrdenCompra;
-                        row["idProveedor"] = ordenCompra_.Proveedor.IdProveedor;
-                        row["Proveedor"] = ordenCompra_.Proveedor.RazonSocial;
-                        row["idDetalleCompra"] = ordenCompra_.IdDetalleCompra;
-                        row["idProducto"] = ordenCompra_.Producto.IdProducto;
-                        row["Producto"] = ordenCompra_.Producto.Descripcion;
-                        row["idTipoProducto"] = ordenCompra_.TipoProducto.IdTipoProducto;
-                        row["Tipo"] = ordenCompra_.TipoProducto.Descripcion;
-                        row["Cantidad"] = ordenCompra_.Cantidad;
-                        row["idEmpleado"] = ordenCompra_.Empleado.IdEmpleado;
-                        row["Generado"] = ordenCompra_.Empleado.Nombre;
-                        row["idUnidadMedida"] = ordenCompra_.UnidadMedida.IdUnidadMedida;
-                        row["Medida"] = ordenCompra_.UnidadMedida.Descripcion;
-                        row["idEstado"] = ordenCompra_.Estado.IdEstado;
-                        row["Estado"] = ordenCompra_.Estado.Descripcion;
-                        row["fechaAlta"] = Convert.ToDateTime(ordenCompra_.FechaAlta).ToString("dd/MM/yyyy");
-                        row["fechaRecepcion"] = Convert.ToDateTime(ordenCompra_.fechaRecepcion) == DateTime.MinValue ? null : Convert.ToDateTime(ordenCompra_.fechaRecepcion).ToString("dd/MM/yyyy");
+                        row["idOrdenCompra"] = ordenCompra_Detalle.IdOrdenCompra;
+                        row["idProveedor"] = ordenCompra_Detalle.Proveedor.IdProveedor;
+                        row["Proveedor"] = ordenCompra_Detalle.Proveedor.RazonSocial;
+                        row["idDetalleCompra"] = ordenCompra_Detalle.IdDetalleCompra;
+                        row["idProducto"] = ordenCompra_Detalle.Producto.IdProducto;
+                        row["Producto"] = ordenCompra_Detalle.Producto.Descripcion;
+                        row["idTipoProducto"] = ordenCompra_Detalle.TipoProducto.IdTipoProducto;
+                        row["Tipo"] = ordenCompra_Detalle.TipoProducto.Descripcion;
+                        row["Cantidad"] = ordenCompra_Detalle.Cantidad;
+                        row["idEmpleado"] = ordenCompra_Detalle.Empleado.IdEmpleado;
+                        row["Generado"] = ordenCompra_Detalle.Empleado.Nombre;
+                        row["idUnidadMedida"] = ordenCompra_Detalle.UnidadMedida.IdUnidadMedida;
+                        row["Medida"] = ordenCompra_Detalle.UnidadMedida.Descripcion;
+                        row["idEstado"] = ordenCompra_Detalle.Estado.IdEstado;
+                        row["Estado"] = ordenCompra_Detalle.Estado.Descripcion;
+                        row["fechaAlta"] = Convert.ToDateTime(ordenCompra_Detalle.FechaAlta).ToString("dd/MM/yyyy");
+                        row["fechaRecepcion"] = Convert.ToDateTime(ordenCompra_Detalle.fechaRecepcion) == DateTime.MinValue ? null : Convert.ToDateTime(ordenCompra_Detalle.fechaRecepcion).ToString("dd/MM/yyyy");
                         tbl.Rows.Add(row);
                     }
                     return tbl;
@@ -135,7 +135,7 @@ namespace MELLALIN.Deal
             }
         }
 
-        public static DataTable Proveedor(IList<Proveedor> empleados)
+        public static DataTable Proveedor(IList<Proveedor> proveedores)
         {
             try
             {
@@ -154,21 +154,21 @@ namespace MELLALIN.Deal
                     tbl.Columns.Add("fechaModificacion", typeof(string));
                     tbl.Columns.Add("fechaBaja", typeof(string));
 
-                    foreach (Proveedor empleado in empleados)
+                    foreach (Proveedor proveedor in proveedores)
                     {
                         DataRow row = tbl.NewRow();
-                        row["idProveedor"] = empleado.IdProveedor;
-                        row["razonSolcial"] = empleado.RazonSocial;
-                        row["idTipoDocumento"] = empleado.TipoDocumento.IdTipoDocumento;
-                        row["tipoDoc"] = empleado.TipoDocumento.Descripcion;
-                        row["nroDocumento"] = empleado.NroDocumento;
-                        row["direccion"] = empleado.Direccion;
-                        row["direccionNro"] = empleado.DirecionNro;
-                        row["idEstado"] = empleado.Estado.IdEstado;
-                        row["estado"] = empleado.Estado.Descripcion;
-                        row["fechaAlta"] = Convert.ToDateTime(empleado.FechaAlta).ToString("dd/MM/yyyy");
-                        row["fechaModificacion"] = Convert.ToDateTime(empleado.FechaModificacion) == DateTime.MinValue ? null : Convert.ToDateTime(empleado.FechaModificacion).ToString("dd/MM/yyyy");
-                        row["fechaBaja"] = Convert.ToDateTime(empleado.FechaBaja) == DateTime.MinValue ? null : Convert.ToDateTime(empleado.FechaBaja).ToString("dd/MM/yyyy");
+                        row["idProveedor"] = proveedor.IdProveedor;
+                        row["razonSolcial"] = proveedor.RazonSocial;
+                        row["idTipoDocumento"] = proveedor.TipoDocumento.IdTipoDocumento;
+                        row["tipoDoc"] = proveedor.TipoDocumento.Descripcion;
+                        row["nroDocumento"] = proveedor.NroDocumento;
+                        row["direccion"] = proveedor.Direccion;
+                        row["direccionNro"] = proveedor.DirecionNro;
+                        row["idEstado"] = proveedor.Estado.IdEstado;
+                        row["estado"] = proveedor.Estado.Descripcion;
+                        row["fechaAlta"] = Convert.ToDateTime(proveedor.FechaAlta).ToString("dd/MM/yyyy");
+                        row["fechaModificacion"] = Convert.ToDateTime(proveedor.FechaModificacion) == DateTime.MinValue ? null : Convert.ToDateTime(proveedor.FechaModificacion).ToString("dd/MM/yyyy");
+                        row["fechaBaja"] = Convert.ToDateTime(proveedor.FechaBaja) == DateTime.MinValue ? null : Convert.ToDateTime(proveedor.FechaBaja).ToString("dd/MM/yyyy");
                         tbl.Rows.Add(row);
 
                     }
@@ -184,7 +184,7 @@ namespace MELLALIN.Deal
             }
             finally
             {
-                empleados = null;
+                proveedores = null;
             }
         }
     }

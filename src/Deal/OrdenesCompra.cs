@@ -152,7 +152,7 @@ namespace MELLALIN.Deal
             RestRequest peticion = null;
             IRestResponse respuesta = null;
             Empleado VO_Empleado = null;
-            EstadoProceso La_Respuesta = null;
+            EstadoProceso estadoProceso = null;
 
             try
             {
@@ -186,22 +186,22 @@ namespace MELLALIN.Deal
 
                 respuesta = cliente.Execute(peticion);
 
-                La_Respuesta = new EstadoProceso();
+                estadoProceso = new EstadoProceso();
                 // Both branches read the body as a JSON string. A non-string body, such as an HTML
                 // error page, throws here; that path is logged and rethrown instead of returning
                 // false.
                 if (respuesta.StatusCode == HttpStatusCode.OK)
                 {
-                    La_Respuesta.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content); ;
-                    La_Respuesta.Estado = true;
+                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content); ;
+                    estadoProceso.Estado = true;
                 }
                 else
                 {
-                    La_Respuesta.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content); ;
-                    La_Respuesta.Estado = false;
+                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content); ;
+                    estadoProceso.Estado = false;
                 }
 
-                return La_Respuesta.Estado;
+                return estadoProceso.Estado;
             }
             catch (Exception ex)
             {
@@ -214,7 +214,7 @@ namespace MELLALIN.Deal
                 peticion = null;
                 respuesta = null;
                 VO_Empleado = null;
-                La_Respuesta = null;
+                estadoProceso = null;
             }
         }
     }

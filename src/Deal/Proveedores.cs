@@ -84,7 +84,7 @@ namespace MELLALIN.Deal
         /// Creates a purchase order. On 200 the body must be a bare JSON integer, which becomes
         /// CodOperacion; a non-integer body throws from the deserializer.
         /// </summary>
-        public EstadoOperacion AgregarOrdenCompra(OrdenCompra ordenCompras)
+        public EstadoOperacion AgregarOrdenCompra(OrdenCompra ordenCompra)
         {
             try
             {
@@ -95,7 +95,7 @@ namespace MELLALIN.Deal
 
                 var peticion = new RestRequest(Method.POST) { RequestFormat = DataFormat.Json };
 
-                peticion.AddParameter("application/json; charset=utf-8", JsonConvert.SerializeObject(ordenCompras), ParameterType.RequestBody);
+                peticion.AddParameter("application/json; charset=utf-8", JsonConvert.SerializeObject(ordenCompra), ParameterType.RequestBody);
 
                 peticion.AddHeader("content-type", "application/json");
                 peticion.AddHeader("Accept", "application/json");

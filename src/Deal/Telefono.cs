@@ -75,15 +75,14 @@ namespace MELLALIN.Deal
         }
 
         /// <summary>
-        /// The parameter is named IdEmpleado, but it is passed as a supplier id (option 2,
-        /// {idProveedor} segment).
+        /// Passes the supplier id to GetTelefono option 2 ({idProveedor} segment).
         /// </summary>
-        public IList<DllEntityNetframework.Telefono> GetTelefonoProveedor(int IdEmpleado)
+        public IList<DllEntityNetframework.Telefono> GetTelefonoProveedor(int idProveedor)
         {
             string listaTelefonosProveedor = string.Empty;
             try
             {
-                listaTelefonosProveedor = GetTelefono(IdEmpleado, 2);
+                listaTelefonosProveedor = GetTelefono(idProveedor, 2);
 
                 // A null or empty body, from a non-200 response or an empty 200, yields null
                 // rather than an exception from deserializing nothing.

@@ -8,6 +8,6 @@ namespace MELLALIN.IServicio
         EstadoOperacion Agregar(Proveedor proveedor);
 
         /*Agregar Nueva Orden de Compra*/
-        EstadoOperacion AgregarOrdenCompra(OrdenCompra ordenCompras);
+        EstadoOperacion AgregarOrdenCompra(OrdenCompra ordenCompra);
     }
 }

@@ -110,7 +110,7 @@ namespace MELLALIN.empleado
                 drpdPerfil.DataBind();
 
                 oEstados = new Estados();
-                IList<Estado> estado = oEstados.ListadoEmpleadosActivos(1);
+                IList<Estado> estado = oEstados.ListadoEstados(1);
                 drpdEstado.AppendDataBoundItems = true;
                 drpdEstado.Items.Add("Seleccione...");
                 drpdEstado.DataSource = estado;
@@ -309,13 +309,11 @@ namespace MELLALIN.empleado
         [System.Web.Services.WebMethod]
         public static IList<Estado> ComboEstado()
         {
-            IList<Estado> sexo;
-            DatosCombo oDatosCombo;
+            IList<Estado> estado;
             try
             {
-                oDatosCombo = new DatosCombo();
-                sexo = new Estados().ListadoEmpleadosActivos(1);
-                return sexo;
+                estado = new Estados().ListadoEstados(1);
+                return estado;
             }
             catch (Exception ex)
             {
@@ -324,8 +322,7 @@ namespace MELLALIN.empleado
             }
             finally
             {
-                sexo = null;
-                oDatosCombo = null;
+                estado = null;
             }
         }
         #endregion
