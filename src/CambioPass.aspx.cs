@@ -21,11 +21,11 @@ namespace MELLALIN
                     Empleado emp = null;
                     try
                     {
-                        emp = SessionManager.Get<Empleado>("emleadoLogin");
+                        emp = SessionManager.Get<Empleado>("empleadoLogin");
                         if (emp.Login.IdEstado == 5)
                         {
                             txtUsuario.Value = emp.Login.Userlogin;
-                            LlennarCombo();
+                            LlenarCombo();
                         }
                     }
                     catch (Exception ex) { LogError.CapturarException(ex, MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + MethodBase.GetCurrentMethod().Name, Environment.UserName, AppDomain.CurrentDomain.FriendlyName); throw; }
@@ -39,7 +39,7 @@ namespace MELLALIN
             }
         }
 
-        private void LlennarCombo()
+        private void LlenarCombo()
         {
 
             IList<PreguntaSecreta> listaPregunta = null;
@@ -76,7 +76,7 @@ namespace MELLALIN
                 if (txtUsuario.Value != String.Empty && txtNuevaClave.Value == txtConfirmarClave.Value
                     && dropPreguntaSecreta.SelectedIndex > 0)
                 {
-                    emp = SessionManager.Get<Empleado>("emleadoLogin");
+                    emp = SessionManager.Get<Empleado>("empleadoLogin");
                     logApi = new LoginApi();
                     emp.Login.Userlogin = txtUsuario.Value;
                     emp.Login.IdPregunta = int.Parse(dropPreguntaSecreta.SelectedValue);
@@ -87,7 +87,7 @@ namespace MELLALIN
                     if (estado.Estado == true)
                     {
                         emp = logApi.ObtenerLogin(emp.Login.Userlogin, emp.Login.Password);
-                        SessionManager.Set<Empleado>("emleadoLogin", emp);
+                        SessionManager.Set<Empleado>("empleadoLogin", emp);
                         Response.Redirect("~/inicio.aspx", false);
                     }
                 }

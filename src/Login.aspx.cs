@@ -41,7 +41,7 @@ namespace MELLALIN
                     if (emp != null)
                     {
                         emp.Login.Userlogin = txtUser.Value;
-                        SessionManager.Set("emleadoLogin", emp);
+                        SessionManager.Set("empleadoLogin", emp);
                         if (emp.Login.IdEstado == 5)
                         {
                             Response.Redirect("~/CambioPass.aspx", false);

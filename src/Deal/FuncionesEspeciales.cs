@@ -7,14 +7,14 @@ namespace MELLALIN.Deal
 {
     public class FuncionesEspeciales
     {
-        public static IList<DllEntityNetframework.Telefono> ListTelefonos(string valor, char primerSerparador, char segundoSeparador)
+        public static IList<DllEntityNetframework.Telefono> ListTelefonos(string valor, char primerSeparador, char segundoSeparador)
         {
             DllEntityNetframework.Telefono telefono = null;
             List<DllEntityNetframework.Telefono> listatelefonos = null;
             try
             {
                 listatelefonos = new List<DllEntityNetframework.Telefono>();
-                string[] textos = valor.Split(primerSerparador);
+                string[] textos = valor.Split(primerSeparador);
                 for (int i = 0; i < textos.Length; i++)
                 {
                     string[] datos = null;
@@ -64,13 +64,13 @@ namespace MELLALIN.Deal
 
         }
 
-        public static List<DllEntityNetframework.Mail> ListMail(string valor, char Serparador)
+        public static List<DllEntityNetframework.Mail> ListMail(string valor, char separador)
         {
             List<DllEntityNetframework.Mail> listamails = null;
             DllEntityNetframework.Mail mail = null;
             try
             {
-                string[] textos = valor.Split(Serparador);
+                string[] textos = valor.Split(separador);
                 listamails = new List<DllEntityNetframework.Mail>();
                 for (int i = 0; i < textos.Length; i++)
                 {
@@ -110,14 +110,14 @@ namespace MELLALIN.Deal
             }
         }
 
-        public static IList<Banco> ListBanco(string valor, char primerSerparador, char segundoSeparador)
+        public static IList<Banco> ListBanco(string valor, char primerSeparador, char segundoSeparador)
         {
             Banco banco = null;
             List<Banco> bancos = null;
             try
             {
                 bancos = new List<Banco>();
-                string[] textos = valor.Split(primerSerparador);
+                string[] textos = valor.Split(primerSeparador);
                 for (int i = 0; i < textos.Length; i++)
                 {
                     string[] datos = null;

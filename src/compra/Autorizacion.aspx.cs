@@ -142,7 +142,7 @@ namespace MELLALIN.compra
         {
             try
             {
-                GuarcarCambios(1);
+                GuardarCambios(1);
             }
             catch (Exception ex)
             {
@@ -155,7 +155,7 @@ namespace MELLALIN.compra
         {
             try
             {
-                GuarcarCambios(2);
+                GuardarCambios(2);
             }
             catch (Exception)
             {
@@ -163,7 +163,7 @@ namespace MELLALIN.compra
             }
         }
 
-        private bool GuarcarCambios(int op)
+        private bool GuardarCambios(int op)
         {
             OrdenesCompra ordenesCompra;
             bool estado = false;
@@ -175,11 +175,11 @@ namespace MELLALIN.compra
 
                     if (op == 1)
                     {
-                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), Support.SessionManager.Get<Empleado>("emleadoLogin").IdEmpleado, op);
+                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), Support.SessionManager.Get<Empleado>("empleadoLogin").IdEmpleado, op);
                     }
                     else if (op == 2)
                     {
-                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), Support.SessionManager.Get<Empleado>("emleadoLogin").IdEmpleado, op);
+                        estado = ordenesCompra.AutorizarRechazarOrdenCompra(int.Parse(drpdNroOrdenCompra.SelectedValue), Support.SessionManager.Get<Empleado>("empleadoLogin").IdEmpleado, op);
                     }
 
                     if (estado)

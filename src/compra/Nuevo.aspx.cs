@@ -121,7 +121,7 @@ namespace MELLALIN.compra
                 EstadoOperacion estadoOperacion = new EstadoOperacion();
 
                 ordenCompra.Proveedor = new Proveedor { IdProveedor = ordenCompraMin.IdProveedor};
-                ordenCompra.Empleado = new Empleado { IdEmpleado = Support.SessionManager.Get<Empleado>("emleadoLogin").IdEmpleado};
+                ordenCompra.Empleado = new Empleado { IdEmpleado = Support.SessionManager.Get<Empleado>("empleadoLogin").IdEmpleado};
 
                 IList<OrdenCompraDetalleMin> ordenCompraDetalles = new List<OrdenCompraDetalleMin>();
                 OrdenCompraDetalle ordenCompraDetalle;
