@@ -36,7 +36,7 @@ namespace MELLALIN.Deal
                     estado.CodEstadoOperacion = 200;                    
                     return estado;
                 }
-                else if ((int)Response.StatusCode == 0)
+                else if (Response.StatusCode == 0)
                 {
                     LogError.CapturarException(Response.ErrorException, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name,
                         Environment.UserName, AppDomain.CurrentDomain.FriendlyName);

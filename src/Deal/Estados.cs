@@ -35,7 +35,6 @@ namespace MELLALIN.Deal
         }
         private string ListadoEstado(int op)
         {
-            IList<Estado> estados = null;
             RestClient client = null;
             RestRequest request = null;
             IRestResponse response = null;
@@ -51,7 +50,6 @@ namespace MELLALIN.Deal
                     strUri = ConfigurationManager.AppSettings["URI_LISTA_ESTADO_LOGIN"];
 
 
-                estados = new List<Estado>();
                 client = new RestClient(strUri);
                 client.AddDefaultHeader("Content-Type", "application/json");
                 request = new RestRequest(Method.GET);
@@ -74,7 +72,6 @@ namespace MELLALIN.Deal
             }
             finally
             {
-                estados = null;
                 client = null;
                 request = null;
                 response = null;

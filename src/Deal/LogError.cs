@@ -17,11 +17,7 @@ namespace MELLALIN.Deal
             var request = new RestRequest(Method.POST);
             request.RequestFormat = DataFormat.Json;
             request.AddParameter("application/json; charset=utf-8", JsonConvert.SerializeObject(errorLog), ParameterType.RequestBody);
-            var Response = client.Execute(request);
-            if (Response.StatusCode == HttpStatusCode.OK)
-            {
-                var dataText = Response.Content;
-            }
+            client.Execute(request);
         }
         public static void CapturarException(Exception ex, string metodo, string usuario, string program)
         {
@@ -33,7 +29,7 @@ namespace MELLALIN.Deal
 
                 errorLog = new ErrorLog()
                 {
-                    Message = ex.Message.ToString(),
+                    Message = ex.Message,
                     Level = "1",
                     Thread = ex.StackTrace.ToString(),
                     User = usuario,
@@ -63,7 +59,6 @@ namespace MELLALIN.Deal
             try
             {
                 logError = new LogError();
-                string message = string.Empty;
                 errorLog = new ErrorLog()
                 {
                     Message = error.Replace("\\", ""),

@@ -60,13 +60,11 @@ namespace MELLALIN.Deal
             RestClient client = null;
             RestRequest request = null;
             IRestResponse response = null;
-            Empleado empleado = null;
             EstadoProceso estadoProceso = null;
 
             try
             {
 
-                empleado = new Empleado();
                 client = new RestClient();
                 client.AddDefaultHeader("Content-Type", "application/json");
                 request = new RestRequest(Method.PUT);
@@ -102,7 +100,6 @@ namespace MELLALIN.Deal
                 client = null;
                 request = null;
                 response = null;
-                empleado = null;
                 estadoProceso = null;
             }
         }

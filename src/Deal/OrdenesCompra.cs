@@ -151,13 +151,10 @@ namespace MELLALIN.Deal
             RestClient cliente = null;
             RestRequest peticion = null;
             IRestResponse respuesta = null;
-            Empleado VO_Empleado = null;
             EstadoProceso estadoProceso = null;
 
             try
             {
-                VO_Empleado = new Empleado();
-
                 // The client has no base URL, so the AppSettings value assigned to Resource must
                 // be an absolute address.
                 cliente = new RestClient();
@@ -192,12 +189,12 @@ namespace MELLALIN.Deal
                 // false.
                 if (respuesta.StatusCode == HttpStatusCode.OK)
                 {
-                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content); ;
+                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content);
                     estadoProceso.Estado = true;
                 }
                 else
                 {
-                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content); ;
+                    estadoProceso.Descripcion = JsonConvert.DeserializeObject<string>(respuesta.Content);
                     estadoProceso.Estado = false;
                 }
 
@@ -213,7 +210,6 @@ namespace MELLALIN.Deal
                 cliente = null;
                 peticion = null;
                 respuesta = null;
-                VO_Empleado = null;
                 estadoProceso = null;
             }
         }

@@ -45,8 +45,6 @@ namespace MELLALIN.compra
                 drpUnidadMedida.DataTextField = "Descripcion";
                 drpUnidadMedida.DataValueField = "IdUnidadMedida";
                 drpUnidadMedida.DataBind();
-
-                IList<DllEntityNetframework.Producto> productos = new List<DllEntityNetframework.Producto>();
             }
             catch (Exception ex)
             {

@@ -145,7 +145,6 @@ namespace MELLALIN.empleado
             try
             {
                 Empleados oEmpleado = new Empleados();
-                IList<Empleado> empleado = new List<Empleado>();
 
                 return oEmpleado.ListadoEmpleadosFiltros(nombre, apellido, idSexo, idEstado, idPais, idTipoRol,
                     idTipoDocumento, nroDocumento);
@@ -163,7 +162,6 @@ namespace MELLALIN.empleado
             try
             {
                 Empleados oEmpleado = new Empleados();
-                IList<Empleado> empleado = new List<Empleado>();
 
                 return oEmpleado.BajaEmpleado(idEmpleado);
             }
